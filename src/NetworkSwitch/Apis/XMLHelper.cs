@@ -89,6 +89,9 @@ namespace NetworkSwitch.Apis
                     doc.AppendChild(root);
 
                     doc.Save(xmlFile);
+
+                    // The order itself is then added to the new file.
+                    CreateOrderInfo(key, value, type);
                 }
 
             }
