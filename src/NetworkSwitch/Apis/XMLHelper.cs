@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml;
 
 namespace NetworkSwitch.Apis
@@ -229,7 +230,7 @@ namespace NetworkSwitch.Apis
                 if (selectNode2 != null)
                 {
                     var selectNodes = root.SelectNodes("//OrderInfo");
-                    foreach (XmlNode nd in selectNodes)//遍历所选节点
+                    foreach (XmlNode nd in selectNodes.Cast<XmlNode>().ToList())//遍历所选节点，先取全，再删除
                     {
                         // RemoveChild on the root works because CreateOrderInfo always appends
                         // OrderInfo directly under the root.
@@ -262,7 +263,7 @@ namespace NetworkSwitch.Apis
                 if (selectNode2 != null)
                 {
                     var selectNodes = root.SelectNodes("//OrderInfo[key=" + XPathLiteral(key) + "]");
-                    foreach (XmlNode nd in selectNodes)//遍历所选节点
+                    foreach (XmlNode nd in selectNodes.Cast<XmlNode>().ToList())//遍历所选节点，先取全，再删除
                     {
                         root.RemoveChild(nd);//删除指定节点
                     }
@@ -294,7 +295,7 @@ namespace NetworkSwitch.Apis
                 if (selectNode2 != null)
                 {
                     var selectNodes = root.SelectNodes("//OrderInfo[type=" + XPathLiteral(type) + "]");
-                    foreach (XmlNode nd in selectNodes)//遍历所选节点
+                    foreach (XmlNode nd in selectNodes.Cast<XmlNode>().ToList())//遍历所选节点，先取全，再删除
                     {
                         root.RemoveChild(nd);//删除指定节点
                     }

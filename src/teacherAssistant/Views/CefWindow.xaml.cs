@@ -26,7 +26,7 @@ namespace teacherAssistant.Views
         private void CefWindow_Loaded(object sender, RoutedEventArgs e)
         {
             NotifyData data = this.DataContext as NotifyData;
-            if (data != null)
+            if (data != null && chromeBrowser != null)
             {
                 chromeBrowser.Address = data.Content; 
             }

@@ -108,6 +108,11 @@ namespace teacherAssistant.Views
                 {
                     times = 1;
                 }
+                int speed = 0;
+                if (!int.TryParse(data.playSpeed, out speed))
+                {
+                    speed = 1;
+                }
                 if (!string.IsNullOrEmpty(data.content))
                 {
 
@@ -118,7 +123,7 @@ namespace teacherAssistant.Views
                     doubleAnimation.RepeatBehavior = new RepeatBehavior((double)times);
                     doubleAnimation.From = Width;
                     doubleAnimation.To = -1 * tbContent.DesiredSize.Width;
-                    doubleAnimation.Duration = new Duration(TimeSpan.FromMilliseconds(tbContent.DesiredSize.Width / tbContent.Text.Length * unit / 3 * int.Parse(data.playSpeed)));
+                    doubleAnimation.Duration = new Duration(TimeSpan.FromMilliseconds(tbContent.DesiredSize.Width / tbContent.Text.Length * unit / 3 * speed));
                     WeakReference wr = new WeakReference(this);
                     doubleAnimation.Completed += (ss, ee) => {
                         (wr.Target as Window).Close();
