@@ -131,10 +131,10 @@ namespace NetworkSwitch.Apis
                 //获取所有自动添加的OrderInfo节点
                 if (xmlNodeList != null && xmlNodeList.Count > 0)
                 {
-                    foreach (var nd in xmlNodeList)
+                    foreach (XmlNode nd in xmlNodeList)
                     {
                         //使用for each便利子节点
-                        foreach (XmlNode node in ((XmlNode)nd).ChildNodes)
+                        foreach (XmlNode node in nd.ChildNodes)
                         {
                             if (node.Name == "key")
                             {
@@ -188,12 +188,9 @@ namespace NetworkSwitch.Apis
                 {
 
                 }
-                var root = doc.DocumentElement;
-
                 var selectNode = doc.SelectSingleNode("//OrderInfo[key=" + XPathLiteral(key) + "]");
                 if (selectNode != null)
                 {
-                    var selectNodes = root.SelectNodes("//OrderInfo[key=" + XPathLiteral(key) + "]");
                     foreach (XmlNode node in selectNode.ChildNodes)
                     {
                         //使用for each便利子节点
@@ -226,8 +223,8 @@ namespace NetworkSwitch.Apis
                 }
                 var root = doc.DocumentElement;
 
-                var selectNode2 = doc.SelectSingleNode("//OrderInfo");
-                if (selectNode2 != null)
+                var selectNode = doc.SelectSingleNode("//OrderInfo");
+                if (selectNode != null)
                 {
                     var selectNodes = root.SelectNodes("//OrderInfo");
                     foreach (XmlNode nd in selectNodes.Cast<XmlNode>().ToList())//遍历所选节点，先取全，再删除
@@ -259,8 +256,8 @@ namespace NetworkSwitch.Apis
                 }
                 var root = doc.DocumentElement;
 
-                var selectNode2 = doc.SelectSingleNode("//OrderInfo[key=" + XPathLiteral(key) + "]");
-                if (selectNode2 != null)
+                var selectNode = doc.SelectSingleNode("//OrderInfo[key=" + XPathLiteral(key) + "]");
+                if (selectNode != null)
                 {
                     var selectNodes = root.SelectNodes("//OrderInfo[key=" + XPathLiteral(key) + "]");
                     foreach (XmlNode nd in selectNodes.Cast<XmlNode>().ToList())//遍历所选节点，先取全，再删除
@@ -291,8 +288,8 @@ namespace NetworkSwitch.Apis
                 }
                 var root = doc.DocumentElement;
 
-                var selectNode2 = doc.SelectSingleNode("//OrderInfo[type=" + XPathLiteral(type) + "]");
-                if (selectNode2 != null)
+                var selectNode = doc.SelectSingleNode("//OrderInfo[type=" + XPathLiteral(type) + "]");
+                if (selectNode != null)
                 {
                     var selectNodes = root.SelectNodes("//OrderInfo[type=" + XPathLiteral(type) + "]");
                     foreach (XmlNode nd in selectNodes.Cast<XmlNode>().ToList())//遍历所选节点，先取全，再删除
