@@ -22,10 +22,10 @@ namespace teacherAssistant.Views
         {
             InitializeComponent();
 
-            this.Loaded += NotificationWindow_Loaded;
+            this.Loaded += FileWindow_Loaded;
         }
 
-        private void NotificationWindow_Loaded(object sender, RoutedEventArgs e)
+        private void FileWindow_Loaded(object sender, RoutedEventArgs e)
         {
             NotifyData data = this.DataContext as NotifyData;
             if (data != null)
@@ -41,7 +41,7 @@ namespace teacherAssistant.Views
                 self.UpdateLayout();//此处多加一行，以刷新窗口高度
                 System.Media.SystemSounds.Asterisk.Play();
                 double right = SystemParameters.WorkArea.Right;
-                self.Top = self.TopFrom - self.ActualHeight; ;//最后就是赋值给窗口左上角的坐标（y,就是top）。
+                self.Top = self.TopFrom - self.ActualHeight;//最后就是赋值给窗口左上角的坐标（y,就是top）。
                 DoubleAnimation animation = new DoubleAnimation();
                 animation.Duration = new Duration(TimeSpan.FromMilliseconds(500));
                 animation.From = right;
@@ -76,7 +76,7 @@ namespace teacherAssistant.Views
         }
         public string path = "";
 
-        private void btnBindCode_Click(object sender, RoutedEventArgs e)
+        private void btnOpenFile_Click(object sender, RoutedEventArgs e)
         {
             
             try
