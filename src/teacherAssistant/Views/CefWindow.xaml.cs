@@ -79,8 +79,7 @@ namespace teacherAssistant.Views
         {
             try
             {
-                var flag = Cef.IsInitialized;
-                if (!flag)
+                if (!Cef.IsInitialized)
                 {
                    CefSharpSettings.LegacyJavascriptBindingEnabled = true;
                     var settings = new CefSettings();

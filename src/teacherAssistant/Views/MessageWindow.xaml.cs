@@ -49,26 +49,26 @@ namespace teacherAssistant.Views
                 string title = "";
                 string content = "";
                 //赋值数据
-                NotifyData c = this.DataContext as NotifyData;
-                if (c != null)
+                NotifyData data = this.DataContext as NotifyData;
+                if (data != null)
                 {
-                    title = c.Title;
-                    content = c.Content;
-                  this.times  = c.Times;
+                    title = data.Title;
+                    content = data.Content;
+                  this.times = data.Times;
 
-                    if (!string.IsNullOrEmpty(c.Seconds))
+                    if (!string.IsNullOrEmpty(data.Seconds))
                     {
-                        int time = int.Parse(c.Seconds);
+                        int time = int.Parse(data.Seconds);
                         if (time > 0)
                         {
-                            DispatcherTimer timer2 = new DispatcherTimer();
-                            timer2.Interval = TimeSpan.FromSeconds(time);
-                            timer2.Tick += (aa, bt) =>
+                            DispatcherTimer closeTimer = new DispatcherTimer();
+                            closeTimer.Interval = TimeSpan.FromSeconds(time);
+                            closeTimer.Tick += (aa, bt) =>
                             {
                                 this.Close();
-                                timer2.Stop();
+                                closeTimer.Stop();
                             };
-                            timer2.Start();
+                            closeTimer.Start();
                         }
 
                     }

@@ -55,13 +55,12 @@ namespace teacherAssistant.Views
                 //颜色
                 if (data.scriptColor != null)
                 {
-                    Color color2 = (Color)ColorConverter.ConvertFromString(data.scriptColor);
-                    tbContent.Foreground = new SolidColorBrush(color2);
+                    Color color = (Color)ColorConverter.ConvertFromString(data.scriptColor);
+                    tbContent.Foreground = new SolidColorBrush(color);
                 }
                 else
                 {
-                    Color color2 = (Color)ColorConverter.ConvertFromString("#000000");
-                    tbContent.Foreground = new SolidColorBrush(color2);
+                    tbContent.Foreground = new SolidColorBrush(Colors.Black);
 
                 }
 
@@ -86,8 +85,7 @@ namespace teacherAssistant.Views
 
                 if (!string.IsNullOrEmpty(data.background))
                 {
-                    Color color4 = (Color)ColorConverter.ConvertFromString(data.background);
-                    bg.Color = color4;
+                    bg.Color = (Color)ColorConverter.ConvertFromString(data.background);
                 }
                 if (!string.IsNullOrEmpty(data.pellucidity))
                 {
@@ -120,7 +118,7 @@ namespace teacherAssistant.Views
                     tbContent.Measure(new Size(Double.PositiveInfinity, Double.PositiveInfinity));
                     int unit = 1000;
                     DoubleAnimation doubleAnimation = new DoubleAnimation();
-                    doubleAnimation.RepeatBehavior = new RepeatBehavior((double)times);
+                    doubleAnimation.RepeatBehavior = new RepeatBehavior(times);
                     doubleAnimation.From = Width;
                     doubleAnimation.To = -1 * tbContent.DesiredSize.Width;
                     doubleAnimation.Duration = new Duration(TimeSpan.FromMilliseconds(tbContent.DesiredSize.Width / tbContent.Text.Length * unit / 3 * speed));
